@@ -1,0 +1,9 @@
+using System.Windows;
+
+
+namespace EasyEACHiddenOptions
+{
+    public partial class App : Application
+    {
+    }
+}
