@@ -1,0 +1,9 @@
+using System.Windows;
+
+
+namespace EasyTest
+{
+    public partial class App : Application
+    {
+    }
+}
