@@ -59,11 +59,15 @@ namespace MetadataProviders
                     // The registry value is expected as the byte array written by the setter; a
                     // missing key or value, wrong type or failed decryption all end in the catch
                     // and yield an empty string.
-                    MemoryStream ms = new MemoryStream((byte[])Registry.CurrentUser.OpenSubKey(regsubkey ,true).GetValue("GD3Password"));
+                    using (RegistryKey key = Registry.CurrentUser.OpenSubKey(regsubkey ,true))
+                    {
+                        MemoryStream ms = new MemoryStream((byte[])key.GetValue("GD3Password"));
 
-                    ICryptoTransform decryptor = m_encryption.CreateDecryptor();
+                        ICryptoTransform decryptor = m_encryption.CreateDecryptor();
 
-                    return new StreamReader(new CryptoStream(ms, decryptor, CryptoStreamMode.Read)).ReadToEnd();
+                        using (StreamReader reader = new StreamReader(new CryptoStream(ms, decryptor, CryptoStreamMode.Read)))
+                            return reader.ReadToEnd();
+                    }
                 }
                 catch (Exception)
                 {
@@ -80,17 +84,19 @@ namespace MetadataProviders
 
                     CryptoStream cs = new CryptoStream(ms, encryptor, CryptoStreamMode.Write);
 
-                    StreamWriter w = new StreamWriter(cs);
-
-                    w.Write(value);
-                    w.Flush();
-                    // FlushFinalBlock must run before ms.ToArray(), otherwise the padded last
-                    // block is missing and the stored value cannot be decrypted.
-                    cs.FlushFinalBlock();
+                    using (StreamWriter w = new StreamWriter(cs))
+                    {
+                        w.Write(value);
+                        w.Flush();
+                        // FlushFinalBlock must run before ms.ToArray(), otherwise the padded last
+                        // block is missing and the stored value cannot be decrypted.
+                        cs.FlushFinalBlock();
+                    }
 
                     // CreateSubKey opens the key or creates it if absent, so the first save works
                     // on a fresh profile.
-                    Registry.CurrentUser.CreateSubKey(regsubkey).SetValue("GD3Password", ms.ToArray());
+                    using (RegistryKey key = Registry.CurrentUser.CreateSubKey(regsubkey))
+                        key.SetValue("GD3Password", ms.ToArray());
                 }
                 catch (Exception)
                 {
@@ -106,7 +112,8 @@ namespace MetadataProviders
                 {
                     // Returns "" when the value is absent; a missing subkey makes OpenSubKey
                     // return null, which also lands in the catch.
-                    return (string)Registry.CurrentUser.OpenSubKey(regsubkey).GetValue("GD3Username", "");
+                    using (RegistryKey key = Registry.CurrentUser.OpenSubKey(regsubkey))
+                        return (string)key.GetValue("GD3Username", "");
                 }
                 catch
                 {
@@ -117,7 +124,8 @@ namespace MetadataProviders
             {
                 try
                 {
-                    Registry.CurrentUser.CreateSubKey(regsubkey).SetValue("GD3Username", value);
+                    using (RegistryKey key = Registry.CurrentUser.CreateSubKey(regsubkey))
+                        key.SetValue("GD3Username", value);
                 }
                 catch
                 {
