@@ -86,8 +86,7 @@ namespace EasyTest
             get
             {
                 // The default is built on every read, so it follows the current AppDataPath.
-                string apppath = KeyStorage.AppDataPath;
-                return RegistryHelper.GetRegistryValue(m_graphics_temp_path, Path.Combine(apppath, "GUICache"));
+                return RegistryHelper.GetRegistryValue(m_graphics_temp_path, Path.Combine(KeyStorage.AppDataPath, "GUICache"));
             }
             set
             {
@@ -125,8 +124,7 @@ namespace EasyTest
         {
             get
             {
-                string apppath = Path.GetTempPath();
-                return RegistryHelper.GetRegistryValue(m_temp_path, Path.Combine(apppath, "EasyAudioCopy"));
+                return RegistryHelper.GetRegistryValue(m_temp_path, Path.Combine(Path.GetTempPath(), "EasyAudioCopy"));
             }
             set
             {
@@ -141,8 +139,7 @@ namespace EasyTest
         {
             get
             {
-                string apppath = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);
-                return RegistryHelper.GetRegistryValue(m_app_path, apppath);
+                return RegistryHelper.GetRegistryValue(m_app_path, Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName));
             }
             set
             {
@@ -821,8 +818,7 @@ namespace EasyTest
             {
 				// Languages.NativeOSLanguage is read even when a value is stored, because the
 				// default argument is evaluated before the lookup.
-				LanguageIdentifier native = Languages.NativeOSLanguage;
-                return RegistryHelper.GetRegistryValue(m_used_language_code, native._ShortName);
+                return RegistryHelper.GetRegistryValue(m_used_language_code, Languages.NativeOSLanguage._ShortName);
             }
             set
             {
