@@ -852,13 +852,13 @@ namespace EasyTest
                 List<_CompressionFormats> retval = new List<_CompressionFormats>();
                 // A missing value reads as 0, which gives an empty list rather than a default
                 // format.
-                int TargetFormats = RegistryHelper.GetRegistryValue(m_target_format, 0);
+                int mask = RegistryHelper.GetRegistryValue(m_target_format, 0);
                 // The list follows the declaration order of the enum, not the order the formats
                 // were saved in.
-                foreach (_CompressionFormats _enum in Enum.GetValues(typeof(_CompressionFormats)))
+                foreach (_CompressionFormats format in Enum.GetValues(typeof(_CompressionFormats)))
                 {
-                    if ((TargetFormats & (int)_enum) != 0)
-                        retval.Add(_enum);
+                    if ((mask & (int)format) != 0)
+                        retval.Add(format);
                 }
 
                 return retval;
@@ -868,10 +868,10 @@ namespace EasyTest
                 // Formats are OR-ed together, so a duplicate in the list adds nothing. An empty
                 // list stores 0, and that reads back as an empty list. Setting an empty list still
                 // writes a value, so TargetFormatsExists then returns true.
-                int TargetFormats = 0;
-                foreach (_CompressionFormats _enum in value)
-                    TargetFormats |= (int)_enum;
-                RegistryHelper.SetRegistryValue(m_target_format, TargetFormats);
+                int mask = 0;
+                foreach (_CompressionFormats format in value)
+                    mask |= (int)format;
+                RegistryHelper.SetRegistryValue(m_target_format, mask);
             }
         }
     }

@@ -427,12 +427,12 @@ namespace EasyTest
         private void Hyperlink_RequestNavigate(object sender, RequestNavigateEventArgs e)
         {
             // UseShellExecute opens the link with the system's default handler for the URI.
-            ProcessStartInfo te = new ProcessStartInfo()
+            ProcessStartInfo startInfo = new ProcessStartInfo()
             {
                 FileName = e.Uri.ToString(),
                 UseShellExecute = true
             };
-            Process.Start(te);
+            Process.Start(startInfo);
         }
 
         private enum GDType
